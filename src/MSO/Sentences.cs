@@ -1,0 +1,31 @@
+using System;
+using Lanrinix.WordConnector.Interfaces;
+using Lanrinix.DynamicLinker;
+
+namespace Lanrinix.WordConnector.MSO
+{
+    class Sentences : BaseObjectContainer, ISentences
+    {
+        public Sentences(object sentences)
+            : base(sentences)
+        {
+
+        }
+
+        #region ISentences Members
+
+        /// <summary>
+        /// The index reaches the collection unchanged. Unlike Tables, no offset is applied. The
+        /// Range also gets this container as its second argument.
+        /// </summary>
+        public IRange this[int index]
+        {
+            get 
+            { 
+                return new Range(this.GetByIndex(index), this); 
+            }
+        }
+
+        #endregion
+    }
+}

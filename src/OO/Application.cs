@@ -1,0 +1,115 @@
+using System;
+using Lanrinix.WordConnector.Interfaces;
+using Lanrinix.DynamicLinker;
+using System.Runtime.InteropServices;
+
+namespace Lanrinix.WordConnector.OO
+{
+    [ComVisible(false)]
+    public class Application : Interfaces.IApplication
+    {
+        private object application;
+        private Documents documents;
+        private bool visible;
+
+        public Application()
+        {
+            // Passing true makes this throw if the ProgID is not registered, so construction fails
+            // without an OpenOffice install.
+            Type type = Type.GetTypeFromProgID("com.sun.star.ServiceManager", true);
+            // ServiceManager is static on DynamicLink, so it is shared process-wide. Creating
+            // another Application replaces it.
+            DynamicLink.ServiceManager = Activator.CreateInstance(type);
+
+            // The Desktop is the object held as the application.
+            application = DynamicLink.InvokeMethod(DynamicLink.ServiceManager, "createinstance", "com.sun.star.frame.Desktop");
+
+            documents = new Documents(this.application, this);
+            // Documents start visible. Only the Visible setter changes this and pushes the change
+            // to open documents.
+            visible = true;
+        }
+
+        #region IApplication Members
+
+        public bool Visible
+        {
+            get
+            {
+                return visible;
+
+            }
+            set
+            {
+                visible = value;
+                documents.SetVisible();
+            }
+        }
+
+        public bool ScreenUpdating
+        {
+            set
+            {
+            }
+        }
+
+        public IDocument ActiveDocument
+        {
+            get
+            {
+                return null;
+            }
+
+        }
+
+        public bool DisplayAlerts
+        {
+            set
+            {
+            }
+        }
+
+        public IDocuments Documents
+        {
+            get 
+            { 
+                return documents; 
+            }
+        }
+
+        public void Quit()
+        {
+        }
+
+        #endregion
+
+        #region IActivate Members
+
+        public void Activate()
+        {
+        }
+
+
+        #endregion
+
+        #region IDisposable Members
+
+        /// <summary>
+        /// Releases the Desktop COM reference and then forces a collection. The finalizer runs this
+        /// same path.
+        /// </summary>
+        public void Dispose()
+        {
+            Marshal.ReleaseComObject(application);
+            GC.GetTotalMemory(true);
+            GC.Collect(0);
+        }
+        ~Application()
+        {
+            this.Dispose();
+        }
+
+
+        #endregion
+    }
+}
