@@ -308,6 +308,11 @@ namespace Lanrinix.WordConnector.Interfaces
         IHeader this[int Index] { get; }
     }
     
+    [Guid("D34C35B0-4004-49FE-9C9C-E7ACF2806637")]
+    public interface IInlineShape
+    {
+    }
+
     [Guid("241F9EB1-9E63-4a80-8918-45EEF37FA3D2")]
     public interface IInlineShapes
     {
@@ -487,6 +492,11 @@ namespace Lanrinix.WordConnector.Interfaces
         int End { get; }
     }
     
+    [Guid("B8901BB0-F348-47A9-A156-2E0240F3CD9C")]
+    public interface IRow
+    {
+    }
+
     [Guid("EEF8C9C0-A2DC-4636-9B1F-1ED5106020C9")]
     public interface IRows
     {

@@ -31,17 +31,15 @@ namespace Lanrinix.WordConnector.MSO
             if (connectToExisting)
             {
                 string appProgID = "Word.Application";
-                Type appType = Type.GetTypeFromProgID(appProgID);
                 // Throws if no instance of the word processor is running.
-                application = Marshal.GetActiveObject(appProgID);
+                application = DynamicLink.GetActiveObject(appProgID);
                 documents = new Documents(DynamicLink.Invoke(application, "Documents", System.Reflection.BindingFlags.GetProperty, null), this);
                 disposed = true;
             }
             else
             {
                 string appProgID = "Word.Application";
-                Type appType = Type.GetTypeFromProgID(appProgID);
-                application = Activator.CreateInstance(appType);
+                application = DynamicLink.CreateObject(appProgID);
                 documents = new Documents(DynamicLink.Invoke(application, "Documents", System.Reflection.BindingFlags.GetProperty, null), this);
             }
         }
@@ -126,7 +124,7 @@ namespace Lanrinix.WordConnector.MSO
                 this.Quit();
                 disposed = true;
             }
-            Marshal.ReleaseComObject(application);
+            DynamicLink.ReleaseComObject(application);
             GC.GetTotalMemory(true);
             GC.Collect(0);
         }

@@ -1,5 +1,5 @@
 using Lanrinix.DynamicLinker;
-using Lanrinix.WordConnector.Consts;
+using static Lanrinix.WordConnector.Consts;
 using System.Runtime.InteropServices;
 
 namespace Lanrinix.WordConnector.MSO

@@ -1,5 +1,5 @@
 using System;
-using Lanrinix.WordConnector.Consts;
+using static Lanrinix.WordConnector.Consts;
 using Lanrinix.WordConnector.Interfaces;
 using Lanrinix.DynamicLinker;
 

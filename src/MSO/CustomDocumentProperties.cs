@@ -64,9 +64,10 @@ namespace Lanrinix.WordConnector.MSO
         {
             CustomDocumentProperties wordDocumentProperties;
             /// <summary>
-            /// -1 means before the first item, so Current must not be read before MoveNext.
+            /// 0 means before the first item, since Word counts from 1, so Current must not be read
+            /// before MoveNext.
             /// </summary>
-            int position = -1;
+            int position = 0;
             public PropertyEnumenator(CustomDocumentProperties wordDocumentProperties)
             {
                 this.wordDocumentProperties = wordDocumentProperties;
@@ -105,13 +106,13 @@ namespace Lanrinix.WordConnector.MSO
             public bool MoveNext()
             {
                 position++;
-                // With Count 3, positions 0, 1 and 2 return true, and 3 ends the loop.
-                return position < wordDocumentProperties.Count;
+                // With Count 3, positions 1, 2 and 3 return true, and 4 ends the loop.
+                return position <= wordDocumentProperties.Count;
             }
 
             public void Reset()
             {
-                position = -1;
+                position = 0;
             }
 
             #endregion

@@ -1,7 +1,7 @@
 using System;
 using Lanrinix.WordConnector.Interfaces;
 using Lanrinix.DynamicLinker;
-using Lanrinix.WordConnector.Consts;
+using static Lanrinix.WordConnector.Consts;
 
 namespace Lanrinix.WordConnector.MSO
 {

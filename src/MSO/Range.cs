@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using Lanrinix.WordConnector.Consts;
+using static Lanrinix.WordConnector.Consts;
 using Lanrinix.WordConnector.Interfaces;
 using Lanrinix.DynamicLinker;
 using System.Reflection;

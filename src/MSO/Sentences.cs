@@ -15,8 +15,8 @@ namespace Lanrinix.WordConnector.MSO
         #region ISentences Members
 
         /// <summary>
-        /// The index reaches the collection unchanged. Unlike Tables, no offset is applied. The
-        /// Range also gets this container as its second argument.
+        /// The index reaches the collection unchanged. The Range also gets this container as its
+        /// second argument.
         /// </summary>
         public IRange this[int index]
         {

@@ -1,5 +1,5 @@
 using Lanrinix.DynamicLinker;
-using Lanrinix.WordConnector.Consts;
+using static Lanrinix.WordConnector.Consts;
 using Lanrinix.WordConnector.Interfaces;
 
 namespace Lanrinix.WordConnector.MSO
@@ -18,8 +18,8 @@ namespace Lanrinix.WordConnector.MSO
         {
             get
             {
-                // The public index is 1-based. this[1] looks up position 0.
-                return new Table(this.GetByIndex(index - 1));
+                // The public index is 1-based, as Word's, and reaches Word unchanged.
+                return new Table(this.GetByIndex(index));
             }
         }
 

@@ -14,12 +14,11 @@ namespace Lanrinix.WordConnector.OO
 
         public Application()
         {
-            // Passing true makes this throw if the ProgID is not registered, so construction fails
-            // without an OpenOffice install.
-            Type type = Type.GetTypeFromProgID("com.sun.star.ServiceManager", true);
+            // CreateObject throws if neither the ProgID nor its stand-in is there, so construction
+            // fails without an OpenOffice install.
             // ServiceManager is static on DynamicLink, so it is shared process-wide. Creating
             // another Application replaces it.
-            DynamicLink.ServiceManager = Activator.CreateInstance(type);
+            DynamicLink.ServiceManager = DynamicLink.CreateObject("com.sun.star.ServiceManager");
 
             // The Desktop is the object held as the application.
             application = DynamicLink.InvokeMethod(DynamicLink.ServiceManager, "createinstance", "com.sun.star.frame.Desktop");
@@ -100,7 +99,7 @@ namespace Lanrinix.WordConnector.OO
         /// </summary>
         public void Dispose()
         {
-            Marshal.ReleaseComObject(application);
+            DynamicLink.ReleaseComObject(application);
             GC.GetTotalMemory(true);
             GC.Collect(0);
         }

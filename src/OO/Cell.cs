@@ -6,7 +6,7 @@ namespace Lanrinix.WordConnector.OO
     /// <summary>
     /// Cell of the open-source office suite back end; its Range wraps the same cell object.
     /// </summary>
-    class Cell : AbstractObjectClass, ICell
+    class Cell : MSO.AbstractObjectClass, ICell
     {
 
         public Cell(object cell) : base(cell)

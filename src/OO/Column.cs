@@ -3,7 +3,7 @@ using Lanrinix.DynamicLinker;
 
 namespace Lanrinix.WordConnector.OO
 {
-    class Column : AbstractObjectClass, Lanrinix.WordConnector.Interfaces.IColumn
+    class Column : MSO.AbstractObjectClass, Lanrinix.WordConnector.Interfaces.IColumn
     {
         private int index;
         private object parent;

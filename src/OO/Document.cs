@@ -108,6 +108,19 @@ namespace Lanrinix.WordConnector.OO
         {
         }
 
+        public IRange AddInDocument(string path)
+        {
+            return null;
+        }
+
+        public void AddInDocumentEnd(string path)
+        {
+        }
+
+        public void GoToBookMark(IBookmark bm)
+        {
+        }
+
         public IContent Content
         {
             // Content wraps the result of getText and passes this document along as its owner.

@@ -59,7 +59,7 @@ namespace Lanrinix.WordConnector.OO
         public IDocument Add(string template)
         {
             //Адрес файла нужно закодировать, и добавить file:///
-            object[] arg = {Strings.PathConverter(template), "_blank", 0,
+            object[] arg = {DynamicLink.PathConverter(template), "_blank", 0,
                                new object[] {DynamicLink.AddPropertyValues("AsTemplate", true)}
                            };
             return AddFunc(Object, arg);

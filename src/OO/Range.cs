@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using Lanrinix.WordConnector.Consts;
+using static Lanrinix.WordConnector.Consts;
 using Lanrinix.WordConnector.Interfaces;
 using Lanrinix.DynamicLinker;
 
@@ -9,7 +9,7 @@ namespace Lanrinix.WordConnector.OO
     /// <summary>
     /// Writer range wrapper; most members return null or an empty string, or do nothing.
     /// </summary>
-    class Range : AbstractObjectClass, Interfaces.IRange
+    class Range : MSO.AbstractObjectClass, Interfaces.IRange
     {
         public Range(object range) : base(range) { }
 
@@ -173,6 +173,16 @@ namespace Lanrinix.WordConnector.OO
         public IRange SetRange(int from, int to)
         {
             return null;
+        }
+
+        public int Start
+        {
+            get { return 0; }
+        }
+
+        public int End
+        {
+            get { return 0; }
         }
     }
 }

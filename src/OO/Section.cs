@@ -3,7 +3,7 @@ namespace Lanrinix.WordConnector.OO
     /// <summary>
     /// Writer section wrapper whose PageSetup and Headers getters always return null.
     /// </summary>
-    class Section : AbstractObjectClass, Interfaces.ISection
+    class Section : MSO.AbstractObjectClass, Interfaces.ISection
     {
         public Section(object section) : base(section) { }
         public Interfaces.IPageSetup PageSetup

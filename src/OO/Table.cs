@@ -4,7 +4,7 @@ using Lanrinix.DynamicLinker;
 
 namespace Lanrinix.WordConnector.OO
 {
-    class Table : AbstractObjectClass, Interfaces.ITable
+    class Table : MSO.AbstractObjectClass, Interfaces.ITable
     {
         public Table(object table)
             : base(table)
