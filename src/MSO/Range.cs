@@ -200,7 +200,9 @@ namespace Lanrinix.WordConnector.MSO
 
         public IRange SetRange(int from, int to)
         {
-            return new Range(DynamicLink.InvokeMethod(Object, "SetRange", from, to));
+            // Word's SetRange returns nothing and moves this range itself.
+            DynamicLink.InvokeMethod(Object, "SetRange", from, to);
+            return this;
         }
 
         public int Start
