@@ -238,7 +238,8 @@ namespace Word
         public Section()
         {
             PageSetup = new PageSetup();
-            Headers = new Collection(Enumerable.Range(0, 3).Select(i => new Block(new Range(new Story(), 0, 1))).ToList());
+            Headers = new Collection(Enumerable.Range(0, 3).Select(i => new Story())
+                .Select(s => new Block(() => new Range(s, 0, s.Length))).ToList());
         }
 
         public PageSetup PageSetup { get; private set; }

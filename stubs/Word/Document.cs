@@ -115,6 +115,7 @@ namespace Word
         public CustomDocumentProperties CustomDocumentProperties { get; private set; }
         public Fields Fields { get { return new Fields(this); } }
         public Collection Shapes { get { return new Collection(shapes); } }
+        public Collection InlineShapes { get { return new Collection(pictures); } }
         public Range Content { get { return Range(0, Length); } }
         public Range Characters { get { return Content; } }
         public Paragraphs Paragraphs { get { return new Paragraphs(this); } }

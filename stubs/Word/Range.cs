@@ -243,11 +243,15 @@ namespace Word
 
     public class Block
     {
-        public Block(Range range)
+        readonly Func<Range> range;
+
+        public Block(Func<Range> range)
         {
-            Range = range;
+            this.range = range;
         }
 
-        public Range Range { get; private set; }
+        public Block(Range range) : this(() => range) { }
+
+        public Range Range { get { return range(); } }
     }
 }
