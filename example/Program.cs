@@ -1,12 +1,14 @@
 using System;
 using System.IO;
+using Lanrinix.DynamicLinker;
 using Lanrinix.WordConnector.Interfaces;
 using Lanrinix.WordConnector.MSO;
 
 namespace Lanrinix.WordConnector.Example
 {
     /// <summary>
-    /// Fills a document made from a template through the library, saves it and prints the file.
+    /// Fills a document made from a template through the library, in Word and in the office suite,
+    /// and prints the result.
     /// </summary>
     static class Program
     {
@@ -29,6 +31,16 @@ namespace Lanrinix.WordConnector.Example
                 doc.SaveAs(saved);
                 Console.WriteLine("Word: " + saved);
                 Console.Write(File.ReadAllText(saved));
+            }
+
+            string orderTemplate = Path.Combine(folder, "order template.txt");
+            File.WriteAllText(orderTemplate, "Order\n| Item | Qty |\n| Ink | |\n");
+            using (IApplication office = new OO.Application())
+            {
+                office.Documents.Add(orderTemplate).Tables[1].Range.Columns[2].Cells[2].Range.Text = "7";
+                var suite = (com.sun.star.ServiceManager)DynamicLink.ServiceManager;
+                Console.WriteLine("Office suite: " + suite.Desktop.Components[0].URL);
+                Console.Write(suite.Desktop.Components[0].getString());
             }
         }
     }
