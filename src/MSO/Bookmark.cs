@@ -22,7 +22,7 @@ namespace Lanrinix.WordConnector.MSO
 
         public IRange Range
         {
-            // The returned range is built from the OO range type with this bookmark passed as its
+            // The returned range is built from the Word range type with this bookmark passed as its
             // owner.
             get { return new Range(DynamicLink.InvokeGetProperty(innerObject, "Range"), this); }
             set { DynamicLink.InvokeSetProperty(innerObject, "Range", value); }

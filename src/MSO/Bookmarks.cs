@@ -34,7 +34,7 @@ namespace Lanrinix.WordConnector.MSO
         }
 
         /// <summary>
-        /// The range must be the OO Range type; any other IRange makes the cast yield null and the
+        /// The range must be the Word Range type; any other IRange makes the cast yield null and the
         /// call throws before Word is reached.
         /// </summary>
         public IBookmark Add(string name, IRange range)

@@ -34,13 +34,19 @@ namespace Word
             string name = index as string;
             if (name == null) return list[Convert.ToInt32(index) - 1];
             foreach (object item in list)
-                if (string.Equals(NameOf(item), name, StringComparison.OrdinalIgnoreCase)) return item;
+                if (SameName(NameOf(item), name)) return item;
             throw new ArgumentException("The requested member of the collection does not exist: " + name);
         }
 
         protected virtual string NameOf(object item)
         {
             return null;
+        }
+
+        /// <summary>Word's names match in any case.</summary>
+        internal static bool SameName(string a, string b)
+        {
+            return string.Equals(a, b, StringComparison.OrdinalIgnoreCase);
         }
     }
 
@@ -68,7 +74,7 @@ namespace Word
             Range at = range as Range;
             if (at == null || at.story != document) throw new ArgumentException("The range must be in this document.");
             if (!Regex.IsMatch(name, @"^[\p{L}_]\w{0,39}$")) throw new ArgumentException("Bad bookmark name: " + name);
-            document.bookmarks.RemoveAll(b => string.Equals(b.Name, name, StringComparison.OrdinalIgnoreCase));
+            document.bookmarks.RemoveAll(b => SameName(b.Name, name));
             var mark = new Bookmark(document, name, new Range(document, at.Start, at.End));
             document.bookmarks.Add(mark);
             return mark;
@@ -76,12 +82,12 @@ namespace Word
 
         public bool Exists(string name)
         {
-            return document.bookmarks.Any(b => string.Equals(b.Name, name, StringComparison.OrdinalIgnoreCase));
+            return document.bookmarks.Any(b => SameName(b.Name, name));
         }
 
         internal Bookmark Find(string name)
         {
-            return document.bookmarks.First(b => string.Equals(b.Name, name, StringComparison.OrdinalIgnoreCase));
+            return document.bookmarks.First(b => SameName(b.Name, name));
         }
 
         protected override string NameOf(object item)
@@ -126,7 +132,7 @@ namespace Word
 
         public DocumentProperty Add(string name, bool linkToContent, object type, object value, object linkSource)
         {
-            if (document.properties.Any(p => string.Equals(p.Name, name, StringComparison.OrdinalIgnoreCase)))
+            if (document.properties.Any(p => SameName(p.Name, name)))
                 throw new ArgumentException("A property named " + name + " already exists.");
             var property = new DocumentProperty(document) { Name = name, Type = type, Value = value };
             document.properties.Add(property);
@@ -182,7 +188,7 @@ namespace Word
                 Match code = Regex.Match(field.Data, @"^DOCPROPERTY\s+""?([^""]+?)""?\s*$", RegexOptions.IgnoreCase);
                 if (!code.Success) continue;
                 DocumentProperty property = document.properties.FirstOrDefault(
-                    p => string.Equals(p.Name, code.Groups[1].Value, StringComparison.OrdinalIgnoreCase));
+                    p => SameName(p.Name, code.Groups[1].Value));
                 if (property == null && failed == 0) failed = i + 1;
                 Range result = field.Result;
                 result.Text = property == null ? "Error! Unknown document property name." : Convert.ToString(property.Value);

@@ -47,10 +47,10 @@ namespace Word
         internal int Length { get { return Text.Length; } }
 
         /// <summary>
-        /// Replaces [start, end) with text and returns where the text starts. The final paragraph
+        /// Replaces [start, end) with text and returns the range of the text. The final paragraph
         /// mark always stays.
         /// </summary>
-        internal int Replace(int start, int end, string text)
+        internal Range Replace(int start, int end, string text)
         {
             text = (text ?? "").Replace("\r\n", "\r").Replace('\n', '\r');
             end = Math.Min(end, Length - 1);
@@ -60,7 +60,7 @@ namespace Word
             Formats.RemoveRange(start, end - start);
             Formats.InsertRange(start, text.Select(c => format.Copy()));
             Moved(start, end, text.Length);
-            return start;
+            return new Range(this, start, start + text.Length);
         }
 
         protected virtual void Moved(int start, int end, int length) { }
@@ -216,7 +216,7 @@ namespace Word
         {
             var source = new Document(application, path);
             string text = source.Text.ToString(0, source.Length - 1);
-            start = Replace(start, end, text);
+            start = Replace(start, end, text).Start;
             for (int i = 0; i < text.Length; i++) Formats[start + i] = source.Formats[i];
             foreach (Field field in source.fields)
                 AddField(field.Data, start + field.result.Start, start + field.result.End);

@@ -31,7 +31,11 @@ namespace Word
         public string Text
         {
             get { return story.Text.ToString(Start, Math.Min(End, story.Length) - Start); }
-            set { Start = story.Replace(Start, End, value); End = Start + (value ?? "").Replace("\r\n", "\r").Length; }
+            set
+            {
+                Range replaced = story.Replace(Start, End, value);
+                SetRange(replaced.Start, replaced.End);
+            }
         }
 
         public void SetRange(int start, int end)
@@ -48,7 +52,7 @@ namespace Word
         public void InsertAfter(string text)
         {
             int start = Start;
-            End = story.Replace(End, End, text) + text.Length;
+            End = story.Replace(End, End, text).End;
             Start = start;
         }
 
