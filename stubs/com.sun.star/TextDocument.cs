@@ -211,7 +211,6 @@ namespace com.sun.star
             this.row = row;
         }
 
-        public string getString() { return table.Rows[row][column]; }
         public void setFormula(string formula) { table.Rows[row][column] = formula; }
     }
 }
