@@ -72,8 +72,11 @@ namespace Word
             return Open(new Document(application, template));
         }
 
+        /// <summary>Names a new document DocumentN and makes it the active one.</summary>
         Document Open(Document document)
         {
+            document.Name = "Document" + ++application.created;
+            document.ActiveWindow.Caption = document.Name;
             application.documents.Add(document);
             application.ActiveDocument = document;
             return document;

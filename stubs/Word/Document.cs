@@ -94,16 +94,15 @@ namespace Word
         public Document(Application application, string template)
         {
             this.application = application;
-            Name = "Document" + ++application.created;
             Selection = new Range(this, 0, 0);
-            ActiveWindow = new Window(this) { Caption = Name };
+            ActiveWindow = new Window(this);
             Bookmarks = new Bookmarks(this);
             Subdocuments = new Subdocuments(this);
             CustomDocumentProperties = new CustomDocumentProperties(this);
             if (template != null) Load(template);
         }
 
-        public string Name { get; private set; }
+        public string Name { get; internal set; }
         public string FullName { get; private set; }
         public bool Saved { get; set; } = true;
         public Range Selection { get; private set; }
