@@ -138,11 +138,6 @@ namespace Word
             document.properties.Add(property);
             return property;
         }
-
-        protected override string NameOf(object item)
-        {
-            return ((DocumentProperty)item).Name;
-        }
     }
 
     public class DocumentProperty
@@ -381,8 +376,7 @@ namespace Word
             if (!File.Exists(fileName)) throw new FileNotFoundException("The picture file was not found.", fileName);
             var picture = new InlineShape
             {
-                FileName = Path.GetFullPath(fileName), LinkToFile = linkToFile, SaveWithDocument = saveWithDocument,
-                anchor = new Range(document, range.Start, range.Start)
+                FileName = Path.GetFullPath(fileName), anchor = new Range(document, range.Start, range.Start)
             };
             document.pictures.Add(picture);
             return picture;
@@ -393,8 +387,6 @@ namespace Word
     {
         internal Range anchor;
         public string FileName { get; internal set; }
-        public bool LinkToFile { get; internal set; }
-        public bool SaveWithDocument { get; internal set; }
         public int Position { get { return anchor.Start; } }
     }
 

@@ -107,22 +107,11 @@ namespace Word
             return Start <= last && (start < End || start == Start);
         }
 
-        /// <summary>Word's units: 1 character, 2 word, 3 sentence, 4 paragraph.</summary>
-        IList Units(int unit)
-        {
-            switch (unit)
-            {
-                case 1: return Enumerable.Range(0, story.Length).Select(i => new Range(story, i, i + 1)).ToList();
-                case 2: return (IList)Document.Words.Items;
-                case 3: return (IList)Document.Sentences.Items;
-                case 4: return story.ParagraphSpans().Select(p => new Range(story, p[0], p[1] + 1)).ToList();
-                default: throw new ArgumentException("Unsupported unit " + unit);
-            }
-        }
-
+        /// <summary>Next by Word's unit 2, words; no other unit is supported.</summary>
         public Range Next(int unit, int count)
         {
-            return Units(unit).Cast<Range>().Where(r => r.Start >= End).Skip(count - 1).FirstOrDefault();
+            if (unit != 2) throw new ArgumentException("Unsupported unit " + unit);
+            return Document.Words.Items.Cast<Range>().Where(r => r.Start >= End).Skip(count - 1).FirstOrDefault();
         }
 
         public Range Previous()

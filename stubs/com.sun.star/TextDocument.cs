@@ -19,7 +19,7 @@ namespace com.sun.star
         public TextDocument()
         {
             frame = new Frame(this);
-            Sections.Add(new TextSection("Section1"));
+            Sections.Add(new TextSection());
             Sections[0].Items.Add("");
         }
 
@@ -36,8 +36,8 @@ namespace com.sun.star
 
         public TextDocument getText() { return this; }
         public Frame getCurrentController() { return frame; }
-        public Container getTextSections() { return new Container(Sections.ToList(), s => ((TextSection)s).Name); }
-        public Container getTextTables() { return new Container(Tables.ToList(), t => ((TextTable)t).Name); }
+        public Container getTextSections() { return new Container(Sections.ToList()); }
+        public Container getTextTables() { return new Container(Tables.ToList()); }
 
         /// <summary>The content in the text format it was read from.</summary>
         public string getString()
@@ -56,12 +56,12 @@ namespace com.sun.star
                 List<object> items = document.Sections.Last().Items;
                 if (line == "---")
                 {
-                    document.Sections.Add(new TextSection("Section" + (document.Sections.Count + 1)));
+                    document.Sections.Add(new TextSection());
                 }
                 else if (line.Length > 1 && line.StartsWith("|") && line.EndsWith("|"))
                 {
                     if (!(items.LastOrDefault() is TextTable))
-                        items.Add(new TextTable("Table" + (document.Tables.Count() + 1)));
+                        items.Add(new TextTable());
                     ((TextTable)items.Last()).Rows.Add(line.Substring(1, line.Length - 2).Split('|').Select(c => c.Trim()).ToList());
                 }
                 else
@@ -107,7 +107,7 @@ namespace com.sun.star
             items.AddRange(source.Sections[0].Items);
             foreach (TextSection added in source.Sections.Skip(1))
             {
-                Sections.Insert(++section, new TextSection("Section" + (Sections.Count + 1)));
+                Sections.Insert(++section, new TextSection());
                 Sections[section].Items.AddRange(added.Items);
             }
             items = Sections[section].Items;
@@ -137,16 +137,14 @@ namespace com.sun.star
         public void setVisible(bool visible) { Visible = visible; }
     }
 
-    /// <summary>An indexed and named container: getByIndex counts from 0.</summary>
+    /// <summary>An indexed container: getByIndex counts from 0.</summary>
     public class Container
     {
         readonly List<object> items;
-        readonly Func<object, string> nameOf;
 
-        internal Container(IEnumerable<object> items, Func<object, string> nameOf)
+        internal Container(IEnumerable<object> items)
         {
             this.items = items.ToList();
-            this.nameOf = nameOf;
         }
 
         public int getCount() { return items.Count; }
@@ -156,39 +154,22 @@ namespace com.sun.star
             if (index < 0 || index >= items.Count) throw new ArgumentOutOfRangeException("index", "IndexOutOfBoundsException");
             return items[index];
         }
-
-        public object getByName(string name)
-        {
-            return items.First(i => nameOf(i) == name);
-        }
     }
 
     public class TextSection
     {
-        internal TextSection(string name)
-        {
-            Name = name;
-        }
-
-        public string Name { get; private set; }
         /// <summary>Paragraphs, as strings, and tables.</summary>
         public List<object> Items { get; private set; } = new List<object>();
     }
 
     public class TextTable
     {
-        internal TextTable(string name)
-        {
-            Name = name;
-        }
-
-        public string Name { get; private set; }
         public List<List<string>> Rows { get; private set; } = new List<List<string>>();
 
         /// <summary>The columns, as many as the widest row has cells.</summary>
         public Container getColumns()
         {
-            return new Container(Enumerable.Range(0, Rows.Max(r => r.Count)).Cast<object>(), c => null);
+            return new Container(Enumerable.Range(0, Rows.Max(r => r.Count)).Cast<object>());
         }
 
         public Cell getCellByPosition(int column, int row)
