@@ -8,6 +8,7 @@
 // Files are UTF-8 text, read as templates and written by SaveAs, one paragraph a line:
 //   | a | b |          a table row, one cell between each pair of bars
 //   ---                a section break after the paragraph before it
+//   a\fb               a page break: a form feed (chr 12) within its paragraph's line
 //   {DOCPROPERTY Name} a field with its code; written {DOCPROPERTY Name|result} once it has a result
 //   [[ text ]]         a text box, anchored at the next paragraph
 //   • text, 1. text    a bulleted or numbered list paragraph
@@ -31,6 +32,8 @@ namespace Word
         public int Alignment, RowAlignment;
         /// <summary>0 for none, 1 for a bulleted and 2 for a numbered list paragraph.</summary>
         public int List;
+        /// <summary>Marks a '\f' that is a page break rather than a section break.</summary>
+        public bool PageBreak;
 
         public Format Copy()
         {
@@ -65,13 +68,18 @@ namespace Word
 
         protected virtual void Moved(int start, int end, int length) { }
 
+        internal bool SectionBreak(int i)
+        {
+            return Text[i] == '\f' && !Formats[i].PageBreak;
+        }
+
         /// <summary>Each paragraph as its start and the position of its terminator.</summary>
         internal List<int[]> ParagraphSpans()
         {
             var spans = new List<int[]>();
             for (int i = 0, start = 0; i < Length; i++)
             {
-                if (Text[i] == '\r' || Text[i] == '\f')
+                if (Text[i] == '\r' || SectionBreak(i))
                 {
                     spans.Add(new[] { start, i });
                     start = i + 1;
@@ -167,7 +175,7 @@ namespace Word
         /// <summary>The sections, one more than the section breaks.</summary>
         internal List<Section> SectionList()
         {
-            int count = Text.ToString().Count(c => c == '\f') + 1;
+            int count = Enumerable.Range(0, Length).Count(SectionBreak) + 1;
             while (sections.Count < count) sections.Add(sections[sections.Count - 1].Split());
             sections.RemoveRange(count, sections.Count - count);
             return sections;
@@ -240,8 +248,8 @@ namespace Word
                 Match box = Regex.Match(line, @"^\[\[(.*)\]\]$");
                 if (line == "---")
                 {
-                    if (Length == 0) Append("\f", new Format());
-                    else Text[Length - 1] = '\f';
+                    if (Length == 0) Append("\r", new Format());
+                    Text[Length - 1] = '\f';
                 }
                 else if (box.Success)
                 {
@@ -283,6 +291,7 @@ namespace Word
         {
             Text.Append(text);
             Formats.AddRange(text.Select(c => format.Copy()));
+            for (int i = Length - text.Length; i < Length; i++) Formats[i].PageBreak = Text[i] == '\f';
         }
 
         /// <summary>Writes the document in the text format above.</summary>

@@ -3,7 +3,6 @@
 // ListFormat of its paragraphs. Block stands for the parts that have a Range: Paragraph, Table,
 // Cell, Row, HeaderFooter and Subdocument.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -61,13 +60,17 @@ namespace Word
             InsertAfter("\r");
         }
 
-        /// <summary>Word's break codes: 2 to 5 are section breaks, 6 a line break.</summary>
+        /// <summary>
+        /// Word's break codes: 2 to 5 are section breaks, 7 a page and 8 a column break, 6 and 9 to
+        /// 11 line breaks.
+        /// </summary>
         public void InsertBreak(int type)
         {
-            if (type < 2 || type > 6) throw new ArgumentException("Unsupported break type " + type);
+            if (type < 2 || type > 11) throw new ArgumentException("Unsupported break type " + type);
             if (type < 6) Document.SectionList();
-            int sectionsBefore = story.Text.ToString(0, Start).Count(c => c == '\f');
-            Text = type == 6 ? "\v" : "\f";
+            int sectionsBefore = Enumerable.Range(0, Start).Count(story.SectionBreak);
+            Text = type == 8 ? "\u000e" : type == 6 || type > 8 ? "\v" : "\f";
+            story.Formats[Start].PageBreak = type == 7;
             if (type < 6) Document.sections.Insert(sectionsBefore, Document.sections[sectionsBefore].Split());
         }
 
@@ -130,7 +133,7 @@ namespace Word
             {
                 case -1: starts = Document.bookmarks.Select(b => b.span.Start); break;
                 case 0:
-                case 1: starts = story.ParagraphSpans().Where(p => story.Text[p[1]] == '\f').Select(p => p[1] + 1); break;
+                case 1: starts = Enumerable.Range(1, story.Length).Where(i => story.Text[i - 1] == '\f' && (Convert.ToInt32(what) == 1 || story.SectionBreak(i - 1))); break;
                 case 2: starts = Document.TablesIn(Document.Content).Select(t => t[0][0].Start); break;
                 case 3: starts = story.ParagraphSpans().Select(p => p[0]); break;
                 case 7: starts = Document.fields.Select(f => f.result.Start); break;

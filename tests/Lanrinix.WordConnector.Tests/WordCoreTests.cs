@@ -95,6 +95,10 @@ namespace Lanrinix.WordConnector.Tests
                 Assert.Equal(2, doc.Sections.Count);
                 Assert.Equal("\r", doc.Paragraphs.Add().Range.Text);
                 Assert.Equal("\r\fGoodbye world\r\r", doc.Range().Text);
+                doc.Range(9, 9).InsertBreak(7);
+                Assert.Equal("\r\fGoodbye\f world\r\r", doc.Range().Text);
+                Assert.Equal(2, doc.Sections.Count);
+                Assert.Equal(3, doc.ComputeStatistics(2));
                 Word.Application.Clipboard = "Pasted";
                 doc.Content.Paste();
                 Assert.Equal("Pasted\r", doc.Range().Text);
