@@ -129,11 +129,12 @@ namespace Word
         public Range GoToNext(object what)
         {
             IEnumerable<int> starts;
-            switch (Convert.ToInt32(what))
+            int item = Convert.ToInt32(what);
+            switch (item)
             {
                 case -1: starts = Document.bookmarks.Select(b => b.span.Start); break;
                 case 0:
-                case 1: starts = Enumerable.Range(1, story.Length).Where(i => story.Text[i - 1] == '\f' && (Convert.ToInt32(what) == 1 || story.SectionBreak(i - 1))); break;
+                case 1: starts = Enumerable.Range(1, story.Length).Where(i => story.Text[i - 1] == '\f' && (item == 1 || story.SectionBreak(i - 1))); break;
                 case 2: starts = Document.TablesIn(Document.Content).Select(t => t[0][0].Start); break;
                 case 3: starts = story.ParagraphSpans().Select(p => p[0]); break;
                 case 7: starts = Document.fields.Select(f => f.result.Start); break;

@@ -36,8 +36,8 @@ namespace com.sun.star
 
         public TextDocument getText() { return this; }
         public Frame getCurrentController() { return frame; }
-        public Container getTextSections() { return new Container(Sections.ToList()); }
-        public Container getTextTables() { return new Container(Tables.ToList()); }
+        public Container getTextSections() { return new Container(Sections); }
+        public Container getTextTables() { return new Container(Tables); }
 
         /// <summary>The content in the text format it was read from.</summary>
         public string getString()
