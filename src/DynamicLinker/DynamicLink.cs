@@ -31,8 +31,9 @@ namespace Lanrinix.DynamicLinker
         #region Member calls
 
         /// <summary>
-        /// Calls a member by name as IDispatch does: the name matches in any case, and a property
-        /// read binds to a method of that name as well as a method call to a property.
+        /// Calls a member by name as IDispatch does: the name matches in any case, a property read
+        /// binds to a method of that name as well as a method call to a property, and trailing
+        /// optional arguments may be left out.
         /// </summary>
         public static object Invoke(object target, string name, BindingFlags flags, params object[] args)
         {
@@ -40,7 +41,8 @@ namespace Lanrinix.DynamicLinker
             {
                 flags |= BindingFlags.GetProperty | BindingFlags.InvokeMethod;
             }
-            flags |= BindingFlags.IgnoreCase | BindingFlags.Public | BindingFlags.Instance;
+            flags |= BindingFlags.IgnoreCase | BindingFlags.Public | BindingFlags.Instance
+                | BindingFlags.OptionalParamBinding;
             return target.GetType().InvokeMember(name, flags, null, target, args);
         }
 

@@ -22,10 +22,9 @@ namespace Lanrinix.WordConnector.MSO
 
         public IRange Range
         {
-            // The returned range is built from the Word range type with this bookmark passed as its
-            // owner.
-            get { return new Range(DynamicLink.InvokeGetProperty(innerObject, "Range"), this); }
-            set { DynamicLink.InvokeSetProperty(innerObject, "Range", value); }
+            // The returned range is built from the Word range type; its indexers use its document.
+            get { return new Range(DynamicLink.InvokeGetProperty(innerObject, "Range")); }
+            set { DynamicLink.InvokeSetProperty(innerObject, "Range", (value as Range).Object); }
         }
 
         public String Name

@@ -8,6 +8,11 @@ namespace Lanrinix.WordConnector.MSO
     {
         public DocumentProperty(object property) : base(property) { }
 
+        /// <summary>
+        /// The types of Office's property type codes 1 to 5: number, boolean, date, string, float.
+        /// </summary>
+        static readonly Type[] types = { typeof(int), typeof(bool), typeof(DateTime), typeof(string), typeof(double) };
+
         #region IDocumentProperty Members
 
         public string Name
@@ -40,19 +45,17 @@ namespace Lanrinix.WordConnector.MSO
         }
 
         /// <summary>
-        /// The getter returns the runtime type of the Value the word processor reports, while the
-        /// setter passes the given Type object through unchanged.
+        /// The word processor's type code, read and written as the matching .NET type.
         /// </summary>
         public Type Type
         {
             get
             {
-                // This throws if the property read returns null.
-                return (DynamicLink.InvokeGetProperty(Object, "Type")).GetType();
+                return types[(int)DynamicLink.InvokeGetProperty(Object, "Type") - 1];
             }
             set
             {
-                DynamicLink.InvokeSetProperty(Object, "Type", value);
+                DynamicLink.InvokeSetProperty(Object, "Type", Array.IndexOf(types, value) + 1);
             }
         }
 

@@ -1,3 +1,4 @@
+using System;
 using Lanrinix.WordConnector.Interfaces;
 using Lanrinix.DynamicLinker;
 
@@ -22,9 +23,9 @@ namespace Lanrinix.WordConnector.MSO
         {
             get
             {
-                // The cast unboxes, so it succeeds only if Size comes back as a boxed Int32. The
-                // same exact-type rule applies to the bool casts below.
-                return (int)DynamicLink.InvokeGetProperty(innerFont, "Size");
+                // Word reports Size as a Single and Bold and Italic as numbers (-1 on, 0 off), so
+                // they are converted rather than unboxed.
+                return Convert.ToInt32(DynamicLink.InvokeGetProperty(innerFont, "Size"));
             }
             set
             {
@@ -36,7 +37,7 @@ namespace Lanrinix.WordConnector.MSO
         {
             get
             {
-                return (bool)DynamicLink.InvokeGetProperty(innerFont, "Bold");
+                return Convert.ToBoolean(DynamicLink.InvokeGetProperty(innerFont, "Bold"));
             }
             set
             {
@@ -48,7 +49,7 @@ namespace Lanrinix.WordConnector.MSO
         {
             get
             {
-                return (bool)DynamicLink.InvokeGetProperty(innerFont, "Italic");
+                return Convert.ToBoolean(DynamicLink.InvokeGetProperty(innerFont, "Italic"));
             }
             set
             {

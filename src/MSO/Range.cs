@@ -9,7 +9,7 @@ namespace Lanrinix.WordConnector.MSO
 {
     /// <summary>
     /// Word range wrapper. parent is the object whose Range member the indexers call; the
-    /// one-argument constructor leaves it null.
+    /// one-argument constructor leaves it null, and the indexers then call the range's document.
     /// </summary>
     class Range : AbstractObjectClass, Interfaces.IRange
     {
@@ -41,7 +41,8 @@ namespace Lanrinix.WordConnector.MSO
                 object[] lis = new object[] { start, end };
                 // Both indexers overwrite this wrapper's Object and return this same instance, so
                 // every holder of the wrapper now sees the new range.
-                Object = DynamicLink.Invoke(parent, "Range", BindingFlags.GetProperty, lis);
+                Object = DynamicLink.Invoke(parent ?? DynamicLink.InvokeGetProperty(Object, "Document"),
+                    "Range", BindingFlags.GetProperty, lis);
                 return this;
             }
         }
@@ -53,7 +54,8 @@ namespace Lanrinix.WordConnector.MSO
                 object[] lis = new object[] { Index };
                 // The single index is passed to Range as a method call, unlike the two-position
                 // form.
-                Object = DynamicLink.Invoke(parent, "Range", BindingFlags.InvokeMethod, lis);
+                Object = DynamicLink.Invoke(parent ?? DynamicLink.InvokeGetProperty(Object, "Document"),
+                    "Range", BindingFlags.InvokeMethod, lis);
                 return this;
             }
         }

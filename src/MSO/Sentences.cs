@@ -15,14 +15,13 @@ namespace Lanrinix.WordConnector.MSO
         #region ISentences Members
 
         /// <summary>
-        /// The index reaches the collection unchanged. The Range also gets this container as its
-        /// second argument.
+        /// The index reaches the collection unchanged.
         /// </summary>
         public IRange this[int index]
         {
             get 
             { 
-                return new Range(this.GetByIndex(index), this); 
+                return new Range(this.GetByIndex(index)); 
             }
         }
 

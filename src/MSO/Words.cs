@@ -9,14 +9,11 @@ namespace Lanrinix.WordConnector.MSO
 
         #region IWords Members
 
-        /// <summary>
-        /// The range is built with this collection passed as its second argument.
-        /// </summary>
         public IRange this[int index]
         {
             get
             {
-                return new Range(GetByIndex(index), (object)this);
+                return new Range(GetByIndex(index));
             }
         }
 

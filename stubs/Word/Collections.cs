@@ -423,9 +423,10 @@ namespace Word
             foreach (Format format in range.Formats()) change(format);
         }
 
-        public int Size { get { return First.Size; } set { Set(f => f.Size = value); } }
-        public bool Bold { get { return First.Bold; } set { Set(f => f.Bold = value); } }
-        public bool Italic { get { return First.Italic; } set { Set(f => f.Italic = value); } }
+        /// <summary>As in Word, Size is a Single, and Bold and Italic are numbers: -1 on, 0 off.</summary>
+        public float Size { get { return First.Size; } set { Set(f => f.Size = value); } }
+        public object Bold { get { return First.Bold ? -1 : 0; } set { Set(f => f.Bold = Convert.ToBoolean(value)); } }
+        public object Italic { get { return First.Italic ? -1 : 0; } set { Set(f => f.Italic = Convert.ToBoolean(value)); } }
         public object Underline { get { return First.Underline; } set { Set(f => f.Underline = value); } }
         public string Name { get { return First.Name; } set { Set(f => f.Name = value); } }
         public object Color { get { return First.Color; } set { Set(f => f.Color = value); } }

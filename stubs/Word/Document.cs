@@ -25,7 +25,7 @@ namespace Word
     /// <summary>Formatting of one character; a paragraph's comes from its last character.</summary>
     public class Format
     {
-        public int Size = 11;
+        public float Size = 11;
         public bool Bold, Italic;
         public object Underline = 0, Color = 0;
         public string Name = "Calibri";

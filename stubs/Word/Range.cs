@@ -22,7 +22,7 @@ namespace Word
         public int Start { get; set; }
         public int End { get; set; }
 
-        Document Document
+        public Document Document
         {
             get { return story as Document ?? throw new InvalidOperationException("Only the main text has this."); }
         }

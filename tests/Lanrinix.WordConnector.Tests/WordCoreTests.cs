@@ -114,6 +114,8 @@ namespace Lanrinix.WordConnector.Tests
                 Assert.Equal("lo w", doc.Range()[3, 7].Text);
                 Assert.Equal(7, doc.Range()[3, 7].End);
                 Assert.Null(doc.Range()[3, 7L]);
+                Assert.Equal("o w", doc.Range(0, 0).Next[4, 7].Text);
+                Assert.Equal("llo world\r", doc.Words[1][2, null].Text);
             }
         }
 

@@ -29,6 +29,9 @@ namespace Lanrinix.WordConnector.Tests
                 Assert.Equal("Other", properties[1].Value);
                 Assert.Equal("Year", properties[2].Name);
                 Assert.Equal(typeof(int), properties[2].Type);
+                Assert.Equal(typeof(string), properties[1].Type);
+                properties[2].Type = typeof(double);
+                Assert.Equal(typeof(double), properties[2].Type);
                 Assert.Equal(new[] { "Client", "Year" },
                     ((IEnumerable)properties).Cast<IDocumentProperty>().Select(p => p.Name));
                 properties[1].Delete();
