@@ -95,13 +95,14 @@ namespace Lanrinix.WordConnector.OO
 
         /// <summary>
         /// Releases the Desktop COM reference and then forces a collection. The finalizer runs this
-        /// same path.
+        /// same path when Dispose was not called.
         /// </summary>
         public void Dispose()
         {
             DynamicLink.ReleaseComObject(application);
             GC.GetTotalMemory(true);
             GC.Collect(0);
+            GC.SuppressFinalize(this);
         }
         ~Application()
         {

@@ -183,7 +183,7 @@ namespace Lanrinix.WordConnector.OO
             DynamicLink.DispatchHelper(dispatcher, ".uno:InsertDoc", new object[] 
             {
                 DynamicLink.AddPropertyValues("Name", DynamicLink.PathConverter(FileName)), 
-                DynamicLink.AddPropertyValues("FilterName", "HTML (StarCalc)")
+                DynamicLink.AddPropertyValues("FilterName", "HTML (StarWriter)")
             });
         }
 

@@ -86,6 +86,9 @@ namespace com.sun.star
                     document.Insert("\n");
                     break;
                 case ".uno:InsertDoc":
+                    // A filter names its module, as "HTML (StarWriter)" does; a text document takes Writer's.
+                    string filter = (string)PropertyValue.Find(arguments, "FilterName");
+                    if (filter.Contains("(Star") && !filter.Contains("(StarWriter)")) throw new ArgumentException("Not a text document filter: " + filter);
                     document.Insert(TextDocument.Load(new Uri((string)PropertyValue.Find(arguments, "Name")).LocalPath));
                     break;
                 default:
